@@ -51,6 +51,17 @@ namespace Puzzle15Engine
             {
                 int row = 0;
                 int col = 0;
+                for (int r = 0; r < 4; r++)
+                {
+                    for (int c = 0; c < 4; c++)
+                    {
+                        if (_gameBoard[r, c] == numberOnThePiece)
+                        {
+                            row = r;
+                            col = c;
+                        }
+                    }
+                }
 
                 return MakeMove(row, col);
             }
@@ -71,7 +82,23 @@ namespace Puzzle15Engine
                 return "Max value for column is: " + (_gameBoard.GetLength(1) - 1);
             }
             else
-                return "";
+            {
+                for (int r = 0; r < 4; r++)
+                {
+                    for (int c = 0; c < 4; c++)
+                    {
+                        // the empty cell (16) directly above, below, left or right of the piece
+                        if (_gameBoard[r, c] == 16 && Math.Abs(r - row) + Math.Abs(c - col) == 1)
+                        {
+                            _gameBoard[r, c] = _gameBoard[row, col];
+                            _gameBoard[row, col] = 16;
+                            return "";
+                        }
+                    }
+                }
+
+                return "The piece is not next to the empty cell!";
+            }
         }
     }
 }
