@@ -7,8 +7,7 @@ namespace Puzzle15Tests
 {
     public class MakeMoveTests
     {
-        private readonly Puzzle15Engine.Puzzle15Engine _engine =
-            new Puzzle15Engine.Puzzle15Engine { GameBoard = (int[,]) OrderedBoard.Clone() };
+        private readonly Puzzle15Engine.Puzzle15Engine _engine = OrderedEngine();
 
         [Fact]
         public void MakeMoveSwapsPieceBesideEmptyCell()

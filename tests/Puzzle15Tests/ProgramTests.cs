@@ -27,7 +27,7 @@ namespace Puzzle15Tests
             return screen.ToString();
         }
 
-        private static Puzzle15Engine.Puzzle15Engine OrderedEngine()
+        public static Puzzle15Engine.Puzzle15Engine OrderedEngine()
         {
             return new Puzzle15Engine.Puzzle15Engine { GameBoard = (int[,]) OrderedBoard.Clone() };
         }
