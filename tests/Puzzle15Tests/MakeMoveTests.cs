@@ -24,7 +24,7 @@ namespace Puzzle15Tests
         {
             var output = Run("11\n", () => GameUiLogic.MakeMove(_engine, new AppDbContext()));
 
-            Assert.EndsWith("Error: The piece is not next to the empty cell!\n", output);
+            Assert.EndsWith("Error: The piece is not next to the empty cell!\nPress Enter to continue...", output);
             Assert.Equal(OrderedBoard, _engine.GameBoard);
         }
 
@@ -37,7 +37,7 @@ namespace Puzzle15Tests
             Assert.Equal("Max value for row is: 3", _engine.MakeMove(4, 0));
             Assert.Equal("Max value for column is: 3", _engine.MakeMove(0, 4));
             Assert.Equal(OrderedBoard, _engine.GameBoard);
-            Assert.EndsWith("Error in input.\n", Run("a\n", () => GameUiLogic.MakeMove(_engine, new AppDbContext())));
+            Assert.EndsWith("Error in input.\nPress Enter to continue...", Run("a\n", () => GameUiLogic.MakeMove(_engine, new AppDbContext())));
         }
     }
 }

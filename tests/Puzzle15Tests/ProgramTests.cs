@@ -65,18 +65,26 @@ namespace Puzzle15Tests
         {
             var engine = OrderedEngine();
 
-            engine.RandomizeBoard();
+            for (int round = 0; round < 100; round++)
+            {
+                engine.RandomizeBoard();
+                var cells = engine.GameBoard.Cast<int>().ToList();
+                var inversions = cells.SelectMany((a, i) => cells.Skip(i + 1).Where(b => a > b)).Count();
+                var blank = cells.IndexOf(16);
 
-            Assert.Equal(Enumerable.Range(1, 16), engine.GameBoard.Cast<int>().OrderBy(n => n));
+                Assert.Equal(Enumerable.Range(1, 16), cells.OrderBy(n => n));
+                // solvable: inversions and the empty cell's distance from the last cell are both even or both odd
+                Assert.Equal(0, (inversions + 6 - blank / 4 - blank % 4) % 2);
+            }
         }
 
         [Fact]
         public void MenuRejectsUnknownCommandAndTakesLowerCase()
         {
-            var output = Run("Q\nL\n p \nx\nx\nX\nX\n", () => Menus.MainMenu.DoMenu(OrderedEngine(), new AppDbContext()));
+            var output = Run("Q\n\nL\n\n p \nx\nx\nX\nX\n", () => Menus.MainMenu.DoMenu(OrderedEngine(), new AppDbContext()));
 
-            Assert.Equal(2, output.Split(">No such command!\n").Length);
-            Assert.Contains(">No method assigned to delegate command!\n", output);
+            Assert.Equal(2, output.Split(">No such command!\nPress Enter to continue...---- Main Menu").Length);
+            Assert.Contains(">No method assigned to delegate command!\nPress Enter to continue...---- Main Menu", output);
             Assert.Contains("---- Game Menu Puzzle15 ----", output);
             Assert.EndsWith("X - return\n>", output);
         }

@@ -38,16 +38,28 @@ namespace MenuLibrary
                 if (menuItem == null)
                 {
                     Console.WriteLine("No such command!");
+                    WaitBeforeClearScreen();
                     continue;
                 }
 
                 if (menuItem.MethodToExecute == null)
                 {
                     Console.WriteLine("No method assigned to delegate command!");
+                    WaitBeforeClearScreen();
                     continue;
                 }
 
                 menuItem.MethodToExecute(puzzle15Engine, db);
+            }
+        }
+
+        // the next pass clears the screen: keep a message on it until Enter is pressed
+        public void WaitBeforeClearScreen()
+        {
+            if (StartWithClearScreen)
+            {
+                Console.Write("Press Enter to continue...");
+                Console.ReadLine();
             }
         }
 

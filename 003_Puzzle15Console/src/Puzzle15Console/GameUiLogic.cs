@@ -25,11 +25,13 @@ namespace Puzzle15Console
                     if (!string.IsNullOrWhiteSpace(error))
                     {
                         Console.WriteLine("Error: " + error);
+                        Menus.GameMenu.WaitBeforeClearScreen();
                     }
                 }
                 else
                 {
                     Console.WriteLine("Error in input.");
+                    Menus.GameMenu.WaitBeforeClearScreen();
                 }
             }
         }

@@ -39,6 +39,32 @@ namespace Puzzle15Engine
                     _gameBoard[row, col] = randomNumber;
                 }
             }
+
+            // a board can be solved only when its inversions and the empty cell's distance from the last cell are both even or both odd
+            int parity = 0;
+            for (int i = 0; i < 16; i++)
+            {
+                if (_gameBoard[i / 4, i % 4] == 16)
+                {
+                    parity += 6 - i / 4 - i % 4;
+                }
+                for (int j = i + 1; j < 16; j++)
+                {
+                    if (_gameBoard[i / 4, i % 4] > _gameBoard[j / 4, j % 4])
+                    {
+                        parity++;
+                    }
+                }
+            }
+
+            if (parity % 2 == 1)
+            {
+                // swapping two pieces (not the empty cell) makes it solvable
+                int swapRow = _gameBoard[0, 0] == 16 || _gameBoard[0, 1] == 16 ? 1 : 0;
+                int piece = _gameBoard[swapRow, 0];
+                _gameBoard[swapRow, 0] = _gameBoard[swapRow, 1];
+                _gameBoard[swapRow, 1] = piece;
+            }
         }
 
         public string MakeMove(int numberOnThePiece)
