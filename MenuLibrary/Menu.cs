@@ -27,14 +27,14 @@ namespace MenuLibrary
                 
                 OutputMenu();
             
-                var userComand = GetCommand();
+                var userCommand = GetCommand();
 
-                if (userComand == "X")
+                if (userCommand == "X")
                 {
                     break;
                 }
             
-                var menuItem = Items.FirstOrDefault(a => a.Command == userComand);
+                var menuItem = Items.FirstOrDefault(a => a.Command == userCommand);
                 if (menuItem == null)
                 {
                     Console.WriteLine("No such command!");
